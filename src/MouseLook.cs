@@ -1,0 +1,78 @@
+using UnityEngine;
+
+
+/// MouseLook rotates the transform based on the mouse delta.
+/// Minimum and Maximum values can be used to constrain the possible rotation
+// To make an FPS style character:
+// - Create a capsule.
+// - Add a rigid body to the capsule
+// - Add the MouseLook script to the capsule.
+//   -> Set the mouse look to use LookX. (You want to only turn character but not tilt it)
+// - Add FPSInputController script to the capsule
+//   -> A CharacterMotor and a CharacterController component will be automatically added.
+// - Create a camera. Make the camera a child of the capsule. Reset it's transform.
+// - Add a MouseLook script to the camera.
+//   -> Set the mouse look to use MouseY. (You want the camera to tilt up and down like a head. The character already turns.)
+[AddComponentMenu("Camera-Control/Mouse Look")]
+public class MouseLook : MonoBehaviour
+{
+    public enum RotationAxes
+    {
+        MouseXAndY = 0,
+        MouseX = 1,
+        MouseY = 2
+    }
+    public RotationAxes axes = RotationAxes.MouseXAndY;
+    public float sensitivityX = 15F;
+    public float sensitivityY = 15F;
+
+    public float minimumX = -360F;
+    public float maximumX = 360F;
+
+    public float minimumY = -60F;
+    public float maximumY = 60F;
+
+    /// <summary>
+    /// Pitch is kept here rather than read back, because localEulerAngles returns 0 to 360 and
+    /// would break clamping against negative limits.
+    /// </summary>
+    float rotationY = 0F;
+
+    /// <summary>
+    /// MouseXAndY turns with the mouse and tilts within minimumY to maximumY; MouseX only turns,
+    /// MouseY only tilts.
+    /// </summary>
+    void Update()
+    {
+        if (axes == RotationAxes.MouseXAndY)
+        {
+            float rotationX = transform.localEulerAngles.y + Input.GetAxis("Mouse X") * sensitivityX;
+
+            rotationY += Input.GetAxis("Mouse Y") * sensitivityY;
+            rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
+
+            // Pitch is negated so moving the mouse up tilts the view up.
+            transform.localEulerAngles = new Vector3(-rotationY, rotationX, 0);
+        }
+        else if (axes == RotationAxes.MouseX)
+        {
+            // Turning here is relative and has no limit.
+            transform.Rotate(0, Input.GetAxis("Mouse X") * sensitivityX, 0);
+        }
+        else
+        {
+            rotationY += Input.GetAxis("Mouse Y") * sensitivityY;
+            rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
+
+            // Keeps the current yaw and replaces only the pitch.
+            transform.localEulerAngles = new Vector3(-rotationY, transform.localEulerAngles.y, 0);
+        }
+    }
+
+    void Start()
+    {
+        // Make the rigid body not change rotation
+        if (GetComponent<Rigidbody>())
+            GetComponent<Rigidbody>().freezeRotation = true;
+    }
+}
