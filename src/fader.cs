@@ -26,9 +26,9 @@ public class fader : MonoBehaviour
                 damage = false;
 
             }
-            // Runs every frame while the flash is active; the blend weight grows from 0 toward 1
-            // as fadeTime drops from 1 to 0.
-            Color.Lerp(thisImage.color, new Color(1, 0, 0, 0), fadeTime * -1 + 1);
+            // Runs every frame while the flash is active; the image blends toward transparent red
+            // with a weight that grows from 0 toward 1 as fadeTime drops from 1 to 0.
+            thisImage.color = Color.Lerp(thisImage.color, new Color(1, 0, 0, 0), fadeTime * -1 + 1);
         }
     }
 

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The truck's cargo; it has no behaviour of its own.
+public class CargoManager : MonoBehaviour
+{
+}
