@@ -24,8 +24,13 @@ public class Car : MonoBehaviour
         if (Vector3.Distance(transform.position, currentWP.position) < 1)
         {
             var next = currentWP.GetComponent<WP>().next_wps;
-            pustWP = currentWP;
-            currentWP = next[Random.Range(0, next.Count)];
+            var wp = next.Count > 0 ? next[Random.Range(0, next.Count)] : null;
+            // A dead end or an unset entry keeps the car at its waypoint; it picks again next frame.
+            if (wp != null)
+            {
+                pustWP = currentWP;
+                currentWP = wp;
+            }
         }
         if (Vector3.Distance(transform.position, spawner.car.transform.position) > spawner.maxDistanse)
         {

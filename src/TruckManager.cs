@@ -181,13 +181,13 @@ public class TruckManager : MonoBehaviour
         // Fuel drains only above speed 1, at one unit per 12 seconds.
         if (truckContainer.fuelCurrent > 0 && gameObject.GetComponent<RCCCarControllerV2>().speed>1)
         {
-            if (!isRefuels||!isRepair)
+            if (!isRefuels&&!isRepair)
             {
                 truckContainer.fuelCurrent -= (Time.deltaTime / 12);
             }
         }
-        // once limits this to a single run; it must be set true again before the death window can
-        // reappear.
+        // once limits this and the empty tank below to a single run; it must be set true again before
+        // the death window can reappear.
         if (truckContainer.currentHealth <= 0&once)
         {
             gas.GetComponent<RCCUIController>().input = 0;
@@ -200,13 +200,14 @@ public class TruckManager : MonoBehaviour
             Time.timeScale = 0;
            once = false;
         }
-        if (truckContainer.fuelCurrent <= 0)
+        if (truckContainer.fuelCurrent <= 0&once)
         {
             gas.GetComponent<RCCUIController>().input = 0;
             brake.GetComponent<RCCUIController>().input = 0;
             GameObject.Find("GBNHZshow").GetComponent<GBNHZshow>().ShowNow();
             deathWindow.SetActive(true);
             Time.timeScale = 0;
+            once = false;
         }
         // Both pedals are held at zero while fuel rises 6 per second. Fuel is not clamped, so it
         // can end slightly above fuelMax.

@@ -26,10 +26,11 @@ public class spawnbotonwp : MonoBehaviour {
             // Only one random waypoint is tried per frame, so spawns are spread over several
             // frames.
             wpForCar = WayPoints[Random.Range(0, WayPoints.Length)].transform;
+            var next = wpForCar.GetComponent<WP>().next_wps;
 
             // A bot spawns only within the ring between minDistanse and maxDistanse from the car,
-            // and only while under maxCountBot.
-            if (Vector3.Distance(car.transform.position, wpForCar.position) < maxDistanse && Vector3.Distance(car.transform.position, wpForCar.position) > minDistanse && currentCountBot < maxCountBot)
+            // only while under maxCountBot, and only at a waypoint with a first successor.
+            if (Vector3.Distance(car.transform.position, wpForCar.position) < maxDistanse && Vector3.Distance(car.transform.position, wpForCar.position) > minDistanse && currentCountBot < maxCountBot && next.Count > 0 && next[0] != null)
             {
                 var _car = Instantiate(carPrefs[Random.Range(0, carPrefs.Length)], wpForCar.position, Quaternion.identity) as GameObject;
 

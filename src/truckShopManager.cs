@@ -36,11 +36,7 @@ public class truckShopManager : MonoBehaviour {
     private void setItemId()
     {
         truckName.text = truckShop[i].truckName+":";
-        // For entry 2 the Price text is left as it was.
-        if (i!=2)
-        {
-            Price.text = "Price: " +truckShop[i].Price.ToString();
-        }
+        Price.text = "Price: " +truckShop[i].Price.ToString();
         maxSpeed.text = "Max Speed: " + truckShop[i].maxSpeed.ToString();
         Health.text = "Health: " + truckShop[i].Health.ToString();
         accel.text = "Acceleration: " + truckShop[i].accel.ToString();

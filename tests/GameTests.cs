@@ -123,6 +123,9 @@ public class GameTests
         Assert.Equal(ads + 1, Ads);
         Assert.True(tm.deathWindow.activeSelf);
         Assert.Equal(0, Time.timeScale);
+        // The empty tank shows its ad once, not every frame.
+        Run(0.2f);
+        Assert.Equal(ads + 1, Ads);
     }
 
     [Fact]
@@ -512,7 +515,7 @@ public class GameTests
         shop.arrowControl(true);
         shop.arrowControl(true);
         Assert.Equal("Bus 3:", shop.truckName.text);
-        Assert.Equal("Price: 10000", shop.Price.text);
+        Assert.Equal("Price: 20000", shop.Price.text);
         shop.arrowControl(true);
         Assert.Equal("Bus 1:", shop.truckName.text);
         shop.arrowControl(false);
