@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class peoples : MonoBehaviour {
 
-    private Animator _a;
+    private Animator animator;
     public Transform p;
     public GameObject car;
     public GameObject doll;
@@ -12,8 +12,8 @@ public class peoples : MonoBehaviour {
     public GameObject door;
     // Use this for initialization
     public void Start () {
-        _a = GetComponent<Animator>();
-        _a.speed = 1;
+        animator = GetComponent<Animator>();
+        animator.speed = 1;
 	}
 	
 	// Update is called once per frame
@@ -35,19 +35,19 @@ public class peoples : MonoBehaviour {
             car = GameObject.Find("Bus_3");
         }
         TM = car.GetComponent<TruckManager>();
-        float d = (p.position - transform.position).magnitude;
+        float distance = (p.position - transform.position).magnitude;
         // Passengers walk only within 15 units of ppoint while the bus is almost stopped and its
         // door is open; otherwise their animation freezes.
-        if (d < 15 && car.GetComponent<Rigidbody>().velocity.magnitude < 1 && TM.doorisopened == true)
+        if (distance < 15 && car.GetComponent<Rigidbody>().velocity.magnitude < 1 && TM.doorisopened == true)
         {
-            _a.speed = 1;
+            animator.speed = 1;
             transform.LookAt(p.position);
-            Vector3 u = transform.rotation.eulerAngles;
+            Vector3 angles = transform.rotation.eulerAngles;
             // Keeping only the yaw keeps the passenger upright when ppoint is higher or lower.
-            transform.rotation = Quaternion.Euler(new Vector3(0, u.y, 0));
+            transform.rotation = Quaternion.Euler(new Vector3(0, angles.y, 0));
                 transform.position += 2 * transform.forward * Time.deltaTime;
             // Closer than 2.5 units counts as boarded; PP counts passengers on board.
-            if (d < 2.5)
+            if (distance < 2.5)
             {
                 Destroy(this.gameObject);
                 TM.PP++;
@@ -55,7 +55,7 @@ public class peoples : MonoBehaviour {
         }
         else
         {
-            _a.speed = 0;
+            animator.speed = 0;
         }
 	}
 
