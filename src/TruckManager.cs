@@ -732,27 +732,27 @@ public class TruckManager : MonoBehaviour
     public void MissionSearchSity(int id)
     {
         distToCube = 999999999.0f;
-        int x = 0;
+        int nearest = 0;
         for (int i = 0; i < 3; i++)
         {
             if (Vector3.Distance(transform.position, misCube[i].position) < distToCube)
             {
                 distToCube = Vector3.Distance(transform.position, misCube[i].position);
                Missions[misCube[i].GetComponent<CityInfo>().cityId-1].SetActive(true);
-              x=i;
+              nearest=i;
             }
 
 
 
         }
-         Missions[misCube[x].GetComponent<CityInfo>().cityId - 1].SetActive(false);
+         Missions[misCube[nearest].GetComponent<CityInfo>().cityId - 1].SetActive(false);
 
-        Debug.Log(misCube[x].GetComponent<CityInfo>().cityId + "CityID");
+        Debug.Log(misCube[nearest].GetComponent<CityInfo>().cityId + "CityID");
 
     }
-    public void FinishSet(int F)
+    public void FinishSet(int city)
     {
-        finishCity = F;
+        finishCity = city;
     }
     /// <summary>
     /// misCube is indexed by finishCity - 1, so cubes must be ordered by city id starting at 1.
