@@ -7,8 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/jobs.md, then the error paths they rest on; each plays the game scene
-/// that the example builds, through the scripts' own code.
+/// One test for each thing the game does, then the error paths they rest on; each plays the game
+/// scene that the example builds, through the scripts' own code.
 /// </summary>
 public class GameTests
 {
